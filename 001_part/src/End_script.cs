@@ -53,7 +53,7 @@ public class End_script : MonoBehaviour
         // countdown is 0.
         if (countdown == 0)
         {
-            if (position.raceposition == 2 || thisobject.positionfinished == 2)
+            if (position.raceposition == 1 || thisobject.positionfinished == 1)
             {
                 YouWon.SetActive(true);
             }

@@ -127,6 +127,7 @@ public class Buttons : MonoBehaviour {
 
 		if(Appodeal.isLoaded(128))
 		Appodeal.show(128);
+		Time.timeScale=1;
 		SceneManager.LoadScene (0);
 	}
 
