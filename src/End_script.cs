@@ -30,11 +30,9 @@ public class End_script : MonoBehaviour
     }
     void Update()
     {
-        const bool TRUE = true;
-
         hasfinished = thisobject.hasfinished;
 
-        if (hasfinished == TRUE)
+        if (hasfinished)
         {
             guienabled = true;
 
@@ -65,8 +63,6 @@ public class End_script : MonoBehaviour
     }
     void OnGUI()
     {
-        const bool TRUE = true;
-
         GUI.color = textcolour;
         // GUI.skin is shared, so the font changes also apply to other OnGUI labels drawn
         // afterwards.
@@ -74,7 +70,7 @@ public class End_script : MonoBehaviour
         GUI.skin.label.fontSize = fontsize;
         
 
-        if (guienabled == TRUE)
+        if (guienabled)
         {
 
             GUI.depth = guiDepth;
