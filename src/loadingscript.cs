@@ -4,8 +4,6 @@ using AppodealAds.Unity.Api;
 public class loadingscript : MonoBehaviour {
 
 
-	private string leveltobeloaded;
-
 	// Use this for initialization
 	void Start () {
 		// Hides the banner before the level scene replaces this one.
