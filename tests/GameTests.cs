@@ -7,11 +7,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test per job in shared/JOBS.md, each with the branches it rests on. The scripts run as in the
+// One test per feature, each with the branches it rests on. The scripts run as in the
 // game: objects built as their fields name them, frames run by Host, buttons pressed by calling them.
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Host.Reset();
         CarSelect.Select = ModeSelection.Select = levelSelection.Select = 0;
